@@ -72,8 +72,7 @@ namespace CRC16dll
             {
                 newbyte[i] = Data[i];
             }
-            ushort asc = CRC16_Check(newbyte);
-            if (asc == BitConverter.ToUInt16(Data, Data.Length - 2))
+            if (CRC16_Check(newbyte) == BitConverter.ToUInt16(Data, Data.Length - 2))
             {
                 return true;
             }
