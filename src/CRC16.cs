@@ -46,9 +46,9 @@ namespace CRC16dll
             {
                 newbyte[i] = Data[i];
             }
-            byte[] bt = BitConverter.GetBytes(CRC16_Check(newbyte));
-            Data[Data.Length - 2] = bt[0];
-            Data[Data.Length - 1] = bt[1];
+            byte[] crcBytes = BitConverter.GetBytes(CRC16_Check(newbyte));
+            Data[Data.Length - 2] = crcBytes[0];
+            Data[Data.Length - 1] = crcBytes[1];
             return Data;
         }
         /// <summary>
